@@ -50,38 +50,38 @@ public class DressUp : MonoBehaviour {
 	}
 	
 	void loadMakeupItems(){
-		if(GameManager.currentBlushType != GameManager.MakeupTypes.none ){
+		if(GameManager.currentBlushType != GameManager.Blush.none ){
 			makeupItems[0].GetComponent<tk2dSprite>().SetSprite(GameObject.Find("blusher").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("blusher_"+(int)GameManager.currentBlushType));	
 		}else{
 			makeupItems[0].SetActive(false);
 		}
 		
 		
-		if(GameManager.currentEyeLinerType != GameManager.MakeupTypes.none ){
+		if(GameManager.currentEyeLinerType != GameManager.EyeLiner.none ){
 			makeupItems[1].GetComponent<tk2dSprite>().SetSprite(GameObject.Find("eyeliner").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("icon_eyeliner_"+(int)GameManager.currentEyeLinerType));
 		}else{
 			makeupItems[1].SetActive(false);
 		}
 		
-		if(GameManager.currentEyeLashType != GameManager.MakeupTypes.none ){
+		if(GameManager.currentEyeLashType != GameManager.EyeLash.none ){
 			makeupItems[2].GetComponent<tk2dSprite>().SetSprite(GameObject.Find("eyelash").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("eyelash_"+(int)GameManager.currentEyeLashType));	
 		}else{
 			makeupItems[2].SetActive(false);
 		}
 		
-		if(GameManager.currentEyesType != GameManager.MakeupTypes.none ){
+		if(GameManager.currentEyesType != GameManager.Eyes.none ){
 			makeupItems[3].GetComponent<tk2dSprite>().SetSprite(GameObject.Find("eyes").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("eyes_"+(int)GameManager.currentEyesType));	
 		}else{
 			makeupItems[3].SetActive(false);
 		}
 		
-		if(GameManager.currentEyeShadowType != GameManager.MakeupTypes.none ){
+		if(GameManager.currentEyeShadowType != GameManager.EyeShadow.none ){
 			makeupItems[4].GetComponent<tk2dSprite>().SetSprite(GameObject.Find("eyeShadow").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("icon_eye_shadow_"+(int)GameManager.currentEyeShadowType));
 		}else{
 			makeupItems[4].SetActive(false);
 		}	
 		
-		if(GameManager.currentLipstickType != GameManager.MakeupTypes.none ){
+		if(GameManager.currentLipstickType != GameManager.Lipstick.none ){
 			makeupItems[5].GetComponent<tk2dSprite>().SetSprite(GameObject.Find("lipsImage").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("mouth_"+(int)GameManager.currentLipstickType));
 		}else{
 			makeupItems[5].SetActive(false);
