@@ -124,7 +124,7 @@ public class BgSoundController : MonoBehaviour
                 }
                 break;
                 case mySounds.keyeLash: {
-                    Instance.eyeLinerSound.Play();
+                    Instance.eyeLashSound.Play();
                 }
                 break;
 
@@ -205,7 +205,7 @@ public class BgSoundController : MonoBehaviour
                 }
                 break;
                 case mySounds.keyeLash: {
-                    Instance.eyeLinerSound.Stop();
+                    Instance.eyeLashSound.Stop();
                 }
                 break;
 

@@ -573,6 +573,7 @@ public class GameManager
 	/// </summary>
 	public void showAds()
 	{
+		if (GamePlayer.Instance.isAdsRemoved ()) return;
 		Debug.Log("show ads * dev");
 		interstitial.Show();
 		Chartboost.showInterstitial(CBLocation.Default);

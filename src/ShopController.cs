@@ -30,6 +30,7 @@ public class ShopController : MonoBehaviour
 			StoreEvents.OnItemPurchased += onItemPurchased;
 			StoreEvents.OnSoomlaStoreInitialized += onSoomlaStoreInitialized;
 			StoreEvents.OnUnexpectedErrorInStore += onUnexpectedErrorInStore;		
+			StoreEvents.OnRestoreTransactionsFinished += onRestoreTransactionsFinished;
 		}
 	}
 	public void onRestoreTransactionsFinished (bool success)
