@@ -39,6 +39,8 @@ public class DressUp : MonoBehaviour {
 		disableDropDownMenu();
 		isMenuDropDownEnabled = false;
 		setDressupCharacter();
+		loadMakeupItems();
+		StartCoroutine(setBoxColliders());
 		
 		// The toolbar is kept in a field because onSceenShotBtnClicked and delayCapture hide and
 		// show it.
@@ -583,7 +585,7 @@ public class DressUp : MonoBehaviour {
 	}
 	
 	void onReplayBtnClicked(){
-		Application.LoadLevel(2);
+		Application.LoadLevel(5);
 	}
 	
 	void onResetBtnClicked(){
