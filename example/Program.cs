@@ -2,6 +2,7 @@
 //   tap NAME       a player's tap on the button of the active object NAME
 //   wait SECONDS   the clock runs on in frames of 0.05 s
 //   show NAME      that object's state
+//   relock         as a player who has bought nothing (the first launch's debug defaults unlock all)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,7 +23,9 @@ public static class Program
 			}
 			Console.WriteLine("> " + string.Join(" ", words));
 			float seconds;
-			if (words.Length != 2) {
+			if (words.Length == 1 && words[0] == "relock") {
+				Scenes.BoughtNothing();
+			} else if (words.Length != 2) {
 				Console.WriteLine("Unknown command: " + line.Trim());
 			} else if (words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 				Host.Run(seconds);

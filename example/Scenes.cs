@@ -25,6 +25,18 @@ public static class Scenes
 		Host.prefabs["Prefabs/BuyCoinsPopUp"] = BuyCoinsPrefab;
 	}
 
+	/// <summary>
+	/// After the launch, as a player who has bought nothing: the purchase flags that the first launch's
+	/// debug defaults set (unlock all, characters 3 and 4, ads removed) go back to 0.
+	/// </summary>
+	public static void BoughtNothing()
+	{
+		_ = GamePlayer.Instance;
+		foreach (string key in new[] { "unlockAll", "character3", "character4", "removeAds" }) {
+			PlayerPrefs.SetInt(key, 0);
+		}
+	}
+
 	static GameObject Obj(string name, GameObject parent = null)
 	{
 		GameObject obj = new GameObject(name);
