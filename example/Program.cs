@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -38,7 +39,7 @@ public static class Program
 					Console.WriteLine(words[1] + " has no enabled button");
 				}
 			} else if (words[0] == "show") {
-				GameObject target = Host.FindAny(words[1]);
+				GameObject target = Host.FindAll(words[1]).FirstOrDefault();
 				Console.WriteLine(target == null ? "No object " + words[1] : Describe(target));
 			} else {
 				Console.WriteLine("Unknown command: " + line.Trim());

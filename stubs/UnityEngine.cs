@@ -332,11 +332,11 @@ namespace UnityEngine
 		public const float FrameSeconds = 0.05f;
 
 		/// <summary>
-		/// Any object in the scene, active or not.
+		/// The objects in the scene with that name, active or not.
 		/// </summary>
-		public static GameObject FindAny(string name)
+		public static IEnumerable<GameObject> FindAll(string name)
 		{
-			return Scene().FirstOrDefault(g => g.name == name);
+			return Scene().Where(g => g.name == name);
 		}
 
 		/// <summary>
