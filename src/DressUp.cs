@@ -585,7 +585,7 @@ public class DressUp : MonoBehaviour {
 	}
 	
 	void onReplayBtnClicked(){
-		Application.LoadLevel(5);
+		Application.LoadLevel(2);
 	}
 	
 	void onResetBtnClicked(){

@@ -90,7 +90,9 @@ public class JobTests
 		Go("makeUpBtn", 4);
 		Game.Launch(2);
 		Go("dressUpBtn", 5);
-		Go("replayBtn", 5);
+		Game.Tap("nextBtn");
+		Go("replayBtn", 2);
+		Go("dressUpBtn", 5);
 		Game.Tap("menuBtn");
 		Go("menuHomeBtn", 0);
 		Game.ToDressUp();
