@@ -48,15 +48,10 @@ public class GamePlayer
 			if (instance == null)
 			{
 				instance = new GamePlayer ();
-				// Coins and claim day are read before the wipe below, so the statics keep the
-				// stored values while PlayerPrefs itself is cleared.
+				// Coins and claim day are read back from the stored values.
 				totalCoins = PlayerPrefs.GetInt (coinsKey);			
 				claimDay = PlayerPrefs.GetInt (lastClaimDayKey);
 				isSoomlaInitialized = false;
-				// After this wipe the "Launched" flag reads 0, so the first-time branch below runs
-				// on every new instance and rewrites all defaults.
-				PlayerPrefs.DeleteAll ();
-				PlayerPrefs.Save ();
 				// For first time
 				if (PlayerPrefs.GetInt (isFirstTime) == 0) {
 					PlayerPrefs.SetInt (coinsKey, userCoins);
@@ -324,8 +319,8 @@ public class GamePlayer
 	
 	public long getLastClaimTime()
 	{
-		// long.Parse throws if no claim time has been stored yet, which is the state right after
-		// the singleton wipes PlayerPrefs.
+		// long.Parse throws if no claim time has been stored yet, which is the state before the
+		// first claim.
 		claimTime = long.Parse(PlayerPrefs.GetString (lastClaimTimeKey));
 		return claimTime;
 	}

@@ -9,8 +9,7 @@ public class MainMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// On first access to GamePlayer.Instance, the stored PlayerPrefs are wiped and the
-		// defaults are rewritten.
+		// On the first launch, the first access to GamePlayer.Instance writes the defaults.
 		GameManager.Instance.language=false;
 		GameObject.Find("SoundManager").GetComponent<AudioSource>().Play ();
 		// The title starts fully transparent so that animateTitle can fade it in.

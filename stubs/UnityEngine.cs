@@ -397,10 +397,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A fresh launch: an empty scene, the clock at 0, no PlayerPrefs, and the other stand-ins
-		/// as new. The builders stay.
+		/// A fresh launch: an empty scene, the clock at 0, no PlayerPrefs (unless kept, as a device
+		/// keeps them from one launch to the next), and the other stand-ins as new. The builders stay.
 		/// </summary>
-		public static void Reset()
+		public static void Reset(bool keepPrefs = false)
 		{
 			roots.Clear();
 			starting.Clear();
@@ -408,7 +408,9 @@ namespace UnityEngine
 			pendingLevel = -1;
 			Application.loadedLevel = 0;
 			time = frame = 0;
-			PlayerPrefs.values.Clear();
+			if (!keepPrefs) {
+				PlayerPrefs.values.Clear();
+			}
 			tk2dCamera.Instance = null;
 			ChartboostSDK.Chartboost.Reset();
 			Soomla.Store.SoomlaStore.Reset();

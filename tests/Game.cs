@@ -25,11 +25,11 @@ static class Game
 	/// <summary>
 	/// A new start of the game at the given level: the stand-ins' reset, and every static of the
 	/// game's scripts back to its first value (the singletons GamePlayer, GameManager and
-	/// BgSoundController among them).
+	/// BgSoundController among them). A relaunch keeps the PlayerPrefs of the launch before.
 	/// </summary>
-	public static void Launch(int level, bool boughtNothing = false)
+	public static void Launch(int level, bool boughtNothing = false, bool relaunch = false)
 	{
-		Host.Reset();
+		Host.Reset(relaunch);
 		foreach (KeyValuePair<FieldInfo, object> field in firstValues) {
 			field.Key.SetValue(null, field.Value);
 		}

@@ -454,6 +454,11 @@ public class JobTests
 		player.deductCoins(200);
 		Assert.Equal(0, player.getTotalCoins());
 		Assert.Equal(0, PlayerPrefs.GetInt("coins"));
+		player.addCoins(40);
+		Scenes.BoughtNothing();
+		Game.Launch(0, relaunch: true);
+		Assert.Equal(40, GamePlayer.Instance.getTotalCoins());
+		Assert.False(GamePlayer.Instance.isCharacter3Unlocked());
 	}
 
 	[Fact]
