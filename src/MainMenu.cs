@@ -18,8 +18,8 @@ public class MainMenu : MonoBehaviour {
 		toggleSoundBtn ();
 	}	
 	/// <summary>
-	/// Waits 1 s, then raises alpha by 0.05 every 0.05 s: 20 steps, about 1 s. Each step restarts
-	/// the logo and button tweens.
+	/// Waits 1 s, then raises alpha by 0.05 every 0.05 s: 20 steps, about 1 s. Once the title is
+	/// shown, the logo and button tweens start.
 	/// </summary>
 	IEnumerator animateTitle()
 	{
@@ -30,8 +30,8 @@ public class MainMenu : MonoBehaviour {
 			GameObject.Find ("title").GetComponent<tk2dSprite>().color = new Color (1,1,1, GameObject.Find ("title").GetComponent<tk2dSprite>().color.a + 0.05f);
 			yield return new WaitForSeconds (0.05f);
 			
-			animateLogo();
 		}
+		animateLogo();
 	}
 	void animateLogo()
 	{
