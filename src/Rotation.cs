@@ -5,9 +5,9 @@ public class Rotation : MonoBehaviour
 	void Start ()
 	{
 		gameObject.transform.Rotate (new Vector3(0f,0f,5f));
-		// From +5° to -15000° is 15005° at 750°/s, about 20 s of linear spin (roughly 41.7 turns),
+		// Adds -15000° to the +5° start at 750°/s, about 20 s of linear spin (roughly 41.7 turns),
 		// played once.
-		iTween.RotateTo (gameObject, iTween.Hash ("z", -15000f,  "speed", 750f, "easeType", iTween.EaseType.linear));
+		iTween.RotateAdd (gameObject, iTween.Hash ("z", -15000f,  "speed", 750f, "easeType", iTween.EaseType.linear));
 	}
 
 	void Update ()

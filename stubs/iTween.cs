@@ -1,6 +1,7 @@
 // Stand-in for the iTween animation library. A tween puts the object at its end values at once, then
 // sends oncomplete to oncompletetarget (the tweened object where none is given); time, delay, easing
-// and loops are not played.
+// and loops are not played. RotateTo turns the shorter way round to the angle, as iTween's does;
+// RotateAdd turns by the whole amount.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -35,8 +36,21 @@ public class iTween
 
 	public static void RotateTo(GameObject target, Hashtable args)
 	{
-		target.transform.eulerAngles = End(target.transform.eulerAngles, args);
+		Vector3 from = target.transform.eulerAngles, to = End(from, args);
+		target.transform.eulerAngles = new Vector3(Shorter(from.x, to.x), Shorter(from.y, to.y), Shorter(from.z, to.z));
 		Complete(target, args);
+	}
+
+	public static void RotateAdd(GameObject target, Hashtable args)
+	{
+		target.transform.eulerAngles = target.transform.eulerAngles + End(new Vector3(0, 0, 0), args);
+		Complete(target, args);
+	}
+
+	static float Shorter(float from, float to)
+	{
+		float turn = (to - from) % 360f;
+		return from + (turn > 180f ? turn - 360f : turn < -180f ? turn + 360f : turn);
 	}
 
 	static Vector3 End(Vector3 from, Hashtable args)

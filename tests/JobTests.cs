@@ -422,7 +422,7 @@ public class JobTests
 		Game.Launch(0);
 		Assert.Equal(0.99f, Game.Find("arrow").transform.localScale.x, 3);
 		Assert.Equal(-0.2f, Position("downArrow").y, 3);
-		Assert.Equal(-15000f, Game.Find("sun").transform.eulerAngles.z, 3);
+		Assert.Equal(-14995f, Game.Find("sun").transform.eulerAngles.z, 3);
 		Assert.Equal(0f, Game.Sprite("star").color.a);
 		bool shown = false;
 		for (int i = 0; i < 25 && !shown; i++) {
