@@ -567,7 +567,7 @@ public class DressUp : MonoBehaviour {
 	}
 	
 	void notEnoughCoinsOkBtnClicked(){
-		hideGameObject("notEnoughCoinsPopUP");
+		Destroy(notEnoughCoinsPopUP);
 	}
 	
 	void onBuyCoinsBtnClicked(){

@@ -290,7 +290,7 @@ public class JobTests
 		Game.Tap("yesBtnBar");
 		Assert.True(Game.Active("notEnoughCoinsPopUP") && Game.Active("lock6"));
 		Game.Tap("notEnoughCoinsOkBtn");
-		Assert.False(Game.Active("notEnoughCoinsPopUP"));
+		Assert.Empty(Host.FindAll("notEnoughCoinsPopUP"));
 	}
 
 	[Fact]
