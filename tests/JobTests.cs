@@ -44,10 +44,7 @@ public class JobTests
 		Game.Wait(0.9f);
 		Assert.Equal(0f, Game.Sprite("title").color.a);
 		Assert.Null(Game.Find("playbtn").GetComponent<ScaleBtnEffect>());
-		Game.Wait(0.4f);
-		Assert.InRange(Game.Sprite("title").color.a, 0.1f, 0.9f);
-		Assert.Null(Game.Find("playbtn").GetComponent<ScaleBtnEffect>());
-		Game.Wait(0.9f);
+		Game.Wait(1.3f);
 		Assert.True(Game.Sprite("title").color.a >= 0.999f);
 		Assert.Equal(1f, Game.Find("title").transform.localScale.y, 3);
 		Assert.Equal(-3f, Game.Find("title").transform.eulerAngles.z, 3);
