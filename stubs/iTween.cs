@@ -43,7 +43,7 @@ public class iTween
 
 	public static void RotateAdd(GameObject target, Hashtable args)
 	{
-		target.transform.eulerAngles = target.transform.eulerAngles + End(new Vector3(0, 0, 0), args);
+		target.transform.Rotate(End(new Vector3(0, 0, 0), args));
 		Complete(target, args);
 	}
 
