@@ -287,9 +287,9 @@ public class DressUp : MonoBehaviour {
 		switch(GameManager.currentDressupType){
 			
 		case GameManager.DressupCategory.hair:
-			int capHairItems =5;
-			populateItems("iconHair",capHairItems);
-			unlockItems(type,capHairItems);
+			int hair =5;
+			populateItems("iconHair",hair);
+			unlockItems(type,hair);
 			break;
 		case GameManager.DressupCategory.shoes:
 			int shoes = 3;
@@ -618,30 +618,26 @@ public class DressUp : MonoBehaviour {
 	
 	void hideItemOnFace(GameManager.DressupCategory dressupType){
 		
-		int dressupIndex = (int)dressupType;
 		// Categories are one-based, so category 1 selects accessories[0]; a category value of 0
 		// would index -1 and throw.
-		int accessoryIndex = dressupIndex-1;
-		GameObject dressUptype = accessories[accessoryIndex];		
-		for(int i = 0; i<dressUptype.transform.childCount; i++){
+		GameObject accessory = accessories[(int)dressupType-1];
+		for(int i = 0; i<accessory.transform.childCount; i++){
 			
 			// Items are hidden by setting sprite alpha to zero rather than deactivating, so the
 			// children keep their sprites and showItem can restore them by resetting alpha to one.
-			dressUptype.transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
+			accessory.transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 			
 		}
 	}
 	
 	 void showItem(GameManager.DressupCategory dressupType){
 		
-		int dressupIndex = (int)dressupType;
 		// Same one-based mapping as hideItemOnFace: category N uses accessories[N-1].
-		int accessoryIndex = dressupIndex-1;
-		GameObject dressUptype = accessories[accessoryIndex];
+		GameObject accessory = accessories[(int)dressupType-1];
 		
-		for(int i = 0; i<dressUptype.transform.childCount; i++){
+		for(int i = 0; i<accessory.transform.childCount; i++){
 			
-			dressUptype.transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
+			accessory.transform.GetChild(i).GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
 			
 		}
 		
@@ -667,7 +663,7 @@ public class DressUp : MonoBehaviour {
 			break;
 		case GameManager.DressupCategory.earings:
 			GameManager.currentEaringsType = GameManager.Earings.none;
-			selectDefaultEyes();
+			selectDefaultEarings();
 			break;
 		case GameManager.DressupCategory.tiara:
 			GameManager.currentBreceletesType = GameManager.Brecelete.none;
@@ -686,7 +682,7 @@ public class DressUp : MonoBehaviour {
 		GameObject.Find("hair").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("hair").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("hair1"));
 		
 	}
-	void selectDefaultEyes(){
+	void selectDefaultEarings(){
 		
 		GameManager.currentEaringsType = GameManager.Earings.none;
 		GameObject.Find("earings").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("earings").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("earings4"));
