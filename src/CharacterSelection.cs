@@ -98,8 +98,8 @@ public class CharacterSelection : MonoBehaviour {
         Application.LoadLevel(0);
     }
 
-    void enabledBtn(string name,bool type) {
-        GameObject.Find(name).GetComponent<tk2dButton>().enabled = type;
+    void enabledBtn(string name,bool enable) {
+        GameObject.Find(name).GetComponent<tk2dButton>().enabled = enable;
      }
 
     /// <summary>

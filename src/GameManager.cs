@@ -592,7 +592,7 @@ public class GameManager
 	/// <summary>
 	/// Every completed rewarded video adds 5 coins. The location and reward arguments are ignored.
 	/// </summary>
-	public static void HandledidCompleteRewardedVideo(CBLocation arg1, int arg2)
+	public static void HandledidCompleteRewardedVideo(CBLocation location, int reward)
 	{
 		GamePlayer.Instance.addCoins (5);
 		Debug.Log ("Cb10");
