@@ -36,7 +36,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J1_MainMenuOpens()
+	public void MainMenuOpens()
 	{
 		Game.Launch(0);
 		Assert.True(Game.Find("SoundManager").GetComponent<AudioSource>().isPlaying);
@@ -56,7 +56,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_SoundOffAndOn()
+	public void SoundOffAndOn()
 	{
 		Game.Launch(0);
 		AudioSource music = Game.Find("SoundManager").GetComponent<AudioSource>();
@@ -76,7 +76,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_MovingBetweenLevels()
+	public void MovingBetweenLevels()
 	{
 		Game.Launch(0);
 		Go("playbtn", 1);
@@ -103,7 +103,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_RateUsOpensTheStorePage()
+	public void RateUsOpensTheStorePage()
 	{
 		Game.Launch(0);
 		Game.Tap("rateUsBtn");
@@ -111,7 +111,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_RewardedVideoGivesFiveCoins()
+	public void RewardedVideoGivesFiveCoins()
 	{
 		Game.Launch(0);
 		Game.Tap("videoBtn");
@@ -123,7 +123,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_InterstitialsUntilAdsAreRemoved()
+	public void InterstitialsUntilAdsAreRemoved()
 	{
 		Game.Launch(0, boughtNothing: true);
 		Go("playbtn", 1);
@@ -140,13 +140,13 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_LanguageFollowsTheDevice()
+	public void LanguageFollowsTheDevice()
 	{
 		OnDevice("es-ES", "Spanish (Spain)");
 	}
 
 	[Fact]
-	public void J8_ChoosingACharacter()
+	public void ChoosingACharacter()
 	{
 		Game.Launch(1);
 		Assert.Equal(0f, Box("girl2Btn").x);
@@ -163,7 +163,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_CharacterLocksLiftWhenBought()
+	public void CharacterLocksLiftWhenBought()
 	{
 		Game.Launch(1, boughtNothing: true);
 		Assert.True(Game.Active("lock3") && Game.Active("lock4"));
@@ -180,7 +180,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_DailyBonusClaimAndClose()
+	public void DailyBonusClaimAndClose()
 	{
 		Game.Launch(1);
 		Assert.True(Game.Active("DailyBonus(Clone)"));
@@ -195,7 +195,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_CategoryScreenShowsTheModel()
+	public void CategoryScreenShowsTheModel()
 	{
 		Game.Launch(1);
 		Go("girl2Btn", 2);
@@ -211,7 +211,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_DressUpOpensOnTheModel()
+	public void DressUpOpensOnTheModel()
 	{
 		Game.Launch(1);
 		Go("girl3Btn", 2);
@@ -231,7 +231,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_CategoryOpensItsItems()
+	public void CategoryOpensItsItems()
 	{
 		Game.ToDressUp(boughtNothing: true);
 		Game.Tap("dressBtn");
@@ -248,7 +248,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_ChoosingAnItemPutsItOn()
+	public void ChoosingAnItemPutsItOn()
 	{
 		Game.ToDressUp();
 		Game.Tap("shoesBtn");
@@ -262,7 +262,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J15_UnlockingAnItemForFiftyCoins()
+	public void UnlockingAnItemForFiftyCoins()
 	{
 		Game.ToDressUp(boughtNothing: true);
 		Game.Tap("dressBtn");
@@ -291,7 +291,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J16_ClearingAndResetting()
+	public void ClearingAndResetting()
 	{
 		Game.ToDressUp();
 		Game.Tap("shoesBtn");
@@ -311,7 +311,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J17_DropDownMenuOpensAndCloses()
+	public void DropDownMenuOpensAndCloses()
 	{
 		Game.ToDressUp();
 		string[] controls = { "menuHomeBtn", "backBtn", "resetBtn", "moreGamesBtn" };
@@ -324,7 +324,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J18_BackgroundCyclesWithAnAdOnTheFifth()
+	public void BackgroundCyclesWithAnAdOnTheFifth()
 	{
 		Game.ToDressUp(boughtNothing: true);
 		int ads = Game.Count("AdMob interstitial shown");
@@ -339,7 +339,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J19_Screenshot()
+	public void Screenshot()
 	{
 		Game.ToDressUp();
 		Game.Tap("cameraBtn");
@@ -356,7 +356,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J20_NextBringsTheBottomBar()
+	public void NextBringsTheBottomBar()
 	{
 		Game.ToDressUp();
 		Assert.Equal(0f, Box("musicBtn").x);
@@ -371,7 +371,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J21_CoinShop()
+	public void CoinShop()
 	{
 		Game.ToDressUp();
 		Game.Tap("buyCoinsBg");
@@ -388,7 +388,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J22_ToolBarShowsTheCoins()
+	public void ToolBarShowsTheCoins()
 	{
 		Game.ToDressUp();
 		Assert.Equal("100", Game.Text("totalCoins"));
@@ -398,7 +398,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J23_SoundEffectsAndTheSoundObject()
+	public void SoundEffectsAndTheSoundObject()
 	{
 		Game.Launch(0);
 		BgSoundController sounds = BgSoundController.Instance;
@@ -414,7 +414,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J24_DecorationEffects()
+	public void DecorationEffects()
 	{
 		Game.Launch(0);
 		Assert.Equal(0.99f, Game.Find("arrow").transform.localScale.x, 3);
@@ -433,7 +433,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J25_LocalizedTextFollowsTheLanguage()
+	public void LocalizedTextFollowsTheLanguage()
 	{
 		Game.Launch(0);
 		Text text = Game.Find("playText").GetComponent<Text>();
@@ -443,7 +443,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J26_PlayerState()
+	public void PlayerState()
 	{
 		Game.Launch(0);
 		GamePlayer player = GamePlayer.Instance;
@@ -462,7 +462,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J27_CacheBuildsEachValueOnce()
+	public void CacheBuildsEachValueOnce()
 	{
 		int built = 0;
 		ThreadSafeStore<string, object> store = new ThreadSafeStore<string, object>(key => { built++; return new object(); });
