@@ -49,12 +49,9 @@ static class Game
 	public static void ToDressUp(bool boughtNothing = false)
 	{
 		Launch(0, boughtNothing);
-		Tap("playbtn");
-		Wait(Host.FrameSeconds);
-		Tap("girl1Btn");
-		Wait(Host.FrameSeconds);
-		Tap("dressUpBtn");
-		Wait(Host.FrameSeconds);
+		JobTests.Go("playbtn", 1);
+		JobTests.Go("girl1Btn", 2);
+		JobTests.Go("dressUpBtn", 5);
 	}
 
 	public static void Tap(string name)
